@@ -9,10 +9,8 @@ using System.Windows;
 using welviBex.Backup.BackupAssistant.GUI.ViewModels;
 using welviBex.Backup.BackupAssistant.GUI.Views;
 using welviBex.Backup.BackupAssistant.GUI.Views.Pages;
-using Wpf.Ui;
 using Wpf.Ui.Appearance;
 using Wpf.Ui.Controls;
-using Wpf.Ui.Interop;
 using Wpf.Ui.Mvvm.Contracts;
 
 namespace welviBex.Backup.BackupAssistant.GUI.Services;

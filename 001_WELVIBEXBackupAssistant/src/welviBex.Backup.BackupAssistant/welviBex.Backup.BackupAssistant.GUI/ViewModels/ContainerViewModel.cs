@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using CommunityToolkit.Mvvm.ComponentModel;
 using welviBex.Backup.BackupAssistant.Infrastructure.Abstractions;
-using welviBex.Backup.BackupAssistant.Infrastructure.Models;
 using Wpf.Ui.Common.Interfaces;
 
 namespace welviBex.Backup.BackupAssistant.GUI.ViewModels

@@ -10,6 +10,7 @@ using System.Windows.Controls;
 using welviBex.Backup.BackupAssistant.Domain.Models;
 using welviBex.Backup.BackupAssistant.GUI.ViewModels;
 using welviBex.Backup.BackupAssistant.GUI.Views.Controlls;
+using FtpServer = welviBex.Backup.BackupAssistant.Domain.Models.FtpServer;
 
 namespace welviBex.Backup.BackupAssistant.GUI.Views.Pages
 {
