@@ -86,6 +86,8 @@ public sealed class AgentServicesTests : IDisposable
         Assert.False(await _reRegister.ReRigsterAgent("user@example.test", ""));
         Assert.True(await _reRegister.ReRigsterAgent("user@example.test", "secret"));
         Assert.Equal("127.0.0.1", new AgentConfigurationService().GetServer()?.NetAddress);
+        // a failed re-registration stays failed though the log holds the earlier success
+        Assert.False(await _reRegister.ReRigsterAgent("user@example.test", ""));
     }
 
     [Fact]

@@ -15,12 +15,12 @@ public class ReRegisterService : IReRegisterService
     {
         var amp = new Uri("tcp://" + Settings.Default.ampAddress);
         string buagent = Path.Combine(Settings.Default.agentInstallPath, "buagent.exe");
-        await AgentFunctionService.Run(new ProcessStartInfo(buagent, new[]
+        int exitCode = await AgentFunctionService.Run(new ProcessStartInfo(buagent, new[]
         {
             "-cmdline", "--reregister", "--amplogin", userName, "--amppassword", password,
             "--ampserver", amp.Host, "--ampport", amp.Port.ToString(),
         }));
-        return await CheckRegistration();
+        return exitCode == 0 && await CheckRegistration();
     }
 
     /// <summary>
