@@ -16,7 +16,7 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Controlls
         private MessageBox uiMessageBox = new MessageBox();
 
         public bool resultFromBox = false;
-        public bool isOpen = false;
+        public volatile bool isOpen = false;
         public int test1;
 
         private ICommand? okButtonClick;
@@ -124,9 +124,11 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Controlls
                 OpenBackupPortal();
             };
 
+            uiMessageBox.Closed += (sender, args) => isOpen = false;
+
             try{
                 uiMessageBox.Show();
-            }catch (Exception ex){}
+            }catch (Exception ex){ isOpen = false; }
 
             await Task.Run(() =>
             {

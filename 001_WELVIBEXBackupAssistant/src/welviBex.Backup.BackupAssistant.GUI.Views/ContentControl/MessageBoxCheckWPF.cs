@@ -17,7 +17,7 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Controlls
         private MessageBox uiMessageBox = new MessageBox();
 
         public bool resultFromBox = false;
-        public bool isOpen = false;
+        public volatile bool isOpen = false;
         public int test1;
 
         private bool _checkBoxChecked;
@@ -225,11 +225,13 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Controlls
                     uiMessageBox.Close();
                 };
 
+                uiMessageBox.Closed += (sender, args) => isOpen = false;
+
                 try
                 {
                     uiMessageBox.Show();
                 }
-                catch (Exception ex) { }
+                catch (Exception ex) { isOpen = false; }
 
                 await Task.Run(() =>
                 {

@@ -499,7 +499,7 @@ namespace welviBex.Backup.BackupAssistant.GUI.ViewModels
         public async Task ReRegisterAgent()
         {
             string Bc = "C:\\Program Files\\WELROLOR Cloud Backup\\Agent\\buagent.exe";
-            string arguments2 = $"-cmdline --reregister --amplogin agent.user@mail.example --amppassword <PASSWORD> --ampserver \"backup.vendor.example\" --ampport 8086";
+            string arguments2 = "-cmdline --reregister --amplogin " + QuoteArgument(UserName) + " --amppassword " + QuoteArgument(Password) + " --ampserver \"backup.vendor.example\" --ampport 8086";
             string RestartPsCmd = "Get-Service -DisplayName \"WELROLOR Cloud Backup*\" | Restart-Service";
 
 
@@ -512,8 +512,9 @@ namespace welviBex.Backup.BackupAssistant.GUI.ViewModels
                 RedirectStandardOutput = true
             };
 
-            var pBc = new Process() { StartInfo = pBcStartInfo };
+            using var pBc = new Process() { StartInfo = pBcStartInfo };
             pBc.Start();
+            pBc.StandardOutput.ReadToEnd();
             pBc.WaitForExit();
 
 
@@ -525,8 +526,9 @@ namespace welviBex.Backup.BackupAssistant.GUI.ViewModels
                 RedirectStandardOutput = true
             };
 
-            var pRestartPsCmd = new Process() { StartInfo = pRestartPsCmdStartInfo };
+            using var pRestartPsCmd = new Process() { StartInfo = pRestartPsCmdStartInfo };
             pRestartPsCmd.Start();
+            pRestartPsCmd.StandardOutput.ReadToEnd();
             pRestartPsCmd.WaitForExit();
 
             Console.WriteLine("Agent registration and service restart completed.");
@@ -629,7 +631,7 @@ namespace welviBex.Backup.BackupAssistant.GUI.ViewModels
         {
             RegistrationResult = false;
             int count = 1;
-            Task.Run(async () =>
+            await Task.Run(async () =>
             {
                 bool reregister = await _reRegisterService.ReRigsterAgent(UserName, Password);
                 RegistrationResult = reregister;
@@ -691,7 +693,7 @@ namespace welviBex.Backup.BackupAssistant.GUI.ViewModels
                 AgentRegisterProgress = Visibility.Visible;
                 if (ExitCode != "3010" && ExitCode != "0")
                 {
-                    ShowInstallMessageBox(ExitCode);
+                    await ShowInstallMessageBox(ExitCode);
                 }
                 else
                 {
@@ -714,19 +716,19 @@ namespace welviBex.Backup.BackupAssistant.GUI.ViewModels
                             {
                                 Thread.Sleep(5000);
                             });
-                            ShowInstallMessageBox(ExitCode);
+                            await ShowInstallMessageBox(ExitCode);
                         }
                         else
                         {
 
-                            ShowInstallMessageBox(ExitCode);
+                            await ShowInstallMessageBox(ExitCode);
                         }
                     }
                     else
                     {
                         RegistrationResult = false;
                         int count = 1;
-                        Task.Run(async () =>
+                        await Task.Run(async () =>
                         {
                             bool reregister = await _reRegisterService.ReRigsterAgent(UserName, Password);
                             RegistrationResult = reregister;
@@ -754,12 +756,12 @@ namespace welviBex.Backup.BackupAssistant.GUI.ViewModels
                             {
                                 Thread.Sleep(5000);
                             });
-                            ShowInstallMessageBox(ExitCode);
+                            await ShowInstallMessageBox(ExitCode);
                         }
                         else
                         {
 
-                            ShowInstallMessageBox(ExitCode);
+                            await ShowInstallMessageBox(ExitCode);
                         }
                     }
                 }

@@ -9,7 +9,6 @@ namespace welviBex.Backup.BackupAssistant.GUI.Services
     {
         public override void EndInit()
         {
-            System.Windows.Forms.MessageBox.Show("hallo");
             base.EndInit();
         }
 

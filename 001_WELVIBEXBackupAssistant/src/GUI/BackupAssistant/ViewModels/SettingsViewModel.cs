@@ -111,15 +111,13 @@ public partial class SettingsViewModel : ObservableObject, INavigationAware
         try
         {
             string value;
-            using (RegistryKey classes = Registry.ClassesRoot.OpenSubKey(key))
+            using (RegistryKey classes = Registry.ClassesRoot.OpenSubKey(@"mailto\shell\open\command"))
             {
-                value = (classes.GetValue(null) as string);
+                value = (classes?.GetValue(null) as string);
             }
-            if (!string.IsNullOrEmpty(value) && value.StartsWith("url.dll"))
+            if (!string.IsNullOrEmpty(value))
             {
-                int start = value.IndexOf('"') + 1;
-                int end = value.LastIndexOf('"');
-                Process.Start(value.Substring(start, end - start), $"\"{key}{email}\"");
+                Process.Start(new ProcessStartInfo { FileName = key + email, UseShellExecute = true });
             }
         }
         catch (Exception)

@@ -91,7 +91,7 @@ public partial class HomeViewModel : ObservableObject, INavigationAware
     {
         GetAccountName();
         ServiceConnectionCheck();
-        isInstalled= await _installerService.IsAgentInstalled();
+        IsInstalled= await _installerService.IsAgentInstalled();
         await GetInstallPath();
         await AgentCheck();
 
@@ -250,7 +250,7 @@ public partial class HomeViewModel : ObservableObject, INavigationAware
     /// Called when the page is navigated to.
     /// <para>Loads the data as soon as the user clicks on the page.</para>
     /// </summary>
-    public void OnNavigatedTo()
+    public async void OnNavigatedTo()
     {
         var culture = new CultureInfo(Settings.Default.languageCode);
         Thread.CurrentThread.CurrentCulture = culture;
@@ -261,11 +261,11 @@ public partial class HomeViewModel : ObservableObject, INavigationAware
         }
         try
         {
-            GuiManger(); 
+            await GuiManger(); 
         }
         catch (Exception ex)
         {
-            
+            await new MessageBoxWPF().Show(ex.Message, false);
         }
     }
     public async Task GetInstallPath()
@@ -296,6 +296,7 @@ public partial class HomeViewModel : ObservableObject, INavigationAware
             }
             catch (Exception)
             {
+                CurrentAgent = null;
             }
             if (InstalledAgent!=CurrentAgent && CurrentAgent!=null)
             {
@@ -425,7 +426,7 @@ public partial class HomeViewModel : ObservableObject, INavigationAware
             PortalProgess = Visibility.Hidden;
             PortalGlyphVisible = Visibility.Visible;
             PortalGylph = "CheckmarkCircle24"; PortalColor="#41A62A";
-            _isPortalConnection = true;
+            IsPortalConnection = true;
         }
         else
         {
@@ -445,7 +446,7 @@ public partial class HomeViewModel : ObservableObject, INavigationAware
             AmpProgress = Visibility.Hidden;
             AmpGlyphVisible = Visibility.Visible;
             AmpGlyph = "CheckmarkCircle24"; AmpColor = "#41A62A";
-            _isAmpConnection = true;
+            IsAmpConnection = true;
         }
         else
         {

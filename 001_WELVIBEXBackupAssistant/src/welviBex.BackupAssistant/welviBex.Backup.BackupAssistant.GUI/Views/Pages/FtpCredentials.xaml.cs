@@ -37,6 +37,7 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Pages
         {
             InitializeComponent();
             Username = username;
+            Password = password;
             FtpGrid.Visibility = Visibility.Collapsed;
         }
 
@@ -74,10 +75,10 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Pages
             {
                 return;
             }
-            DriveInfo drive = new DriveInfo(dialog.SelectedPath.Substring(0, 1));
-            if (drive.IsReady)
+            DriveInfo drive = dialog.SelectedPath.StartsWith(@"\\") ? null : new DriveInfo(dialog.SelectedPath.Substring(0, 1));
+            if (drive != null && drive.IsReady)
             {
-                FreeSpace = ((drive.TotalSize - drive.AvailableFreeSpace) / (drive.TotalSize * 100));
+                FreeSpace = ((drive.TotalSize - drive.AvailableFreeSpace) * 100 / drive.TotalSize);
                 long totalFreeSpace = (long)drive.AvailableFreeSpace;
                 totalFreeSpace /= 1024;
                 totalFreeSpace /= 1024;

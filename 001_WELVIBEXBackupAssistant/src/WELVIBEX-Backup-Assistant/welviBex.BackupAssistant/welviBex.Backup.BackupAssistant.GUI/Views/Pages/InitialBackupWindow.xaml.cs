@@ -77,6 +77,12 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Pages
                 var dialog = new VistaFolderBrowserDialog();
                 dialog.RootFolder = Environment.SpecialFolder.MyComputer;
                 dialog.ShowDialog();
+                if (PathIsNetworkPath(dialog.SelectedPath))
+                {
+                    MessageBoxWPF mBox = new MessageBoxWPF();
+                    await mBox.Show(SettingsLibary.Properties.Language.Translations.INITIALWINDOW_NONETWORKDRIVE, false);
+                    return;
+                }
                 DriveInfo drive = new DriveInfo(dialog.SelectedPath.Substring(0, 1));
                 string? winDrive = Path.GetPathRoot(Environment.SystemDirectory);
 
@@ -87,16 +93,10 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Pages
                     return;
                 }
 
-                if (PathIsNetworkPath(dialog.SelectedPath))
-                {
-                    MessageBoxWPF mBox = new MessageBoxWPF();
-                    await mBox.Show(SettingsLibary.Properties.Language.Translations.INITIALWINDOW_NONETWORKDRIVE, false);
-                    return;
-                }
                 BackupPathFtp = dialog.SelectedPath;
                 if (drive.IsReady)
                 {
-                    FreeSpace = ((drive.TotalSize - drive.AvailableFreeSpace) / (drive.TotalSize * 100));
+                    FreeSpace = ((drive.TotalSize - drive.AvailableFreeSpace) * 100 / drive.TotalSize);
                     long totalFreeSpace = (long)drive.AvailableFreeSpace;
                     totalFreeSpace /= 1024;
                     totalFreeSpace /= 1024;
@@ -152,7 +152,7 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Pages
                         return false;
                     }
                     FtpServer ftpServer = new FtpServer();
-                    var conn = new FtpClient(ftpServer.Uri, ftpServer.Port, UsernameTextBox.Text, PasswordTextBox.Password);
+                    using var conn = new FtpClient(ftpServer.Uri, ftpServer.Port, UsernameTextBox.Text, PasswordTextBox.Password);
                     conn.EncryptionMode = FtpEncryptionMode.Implicit;
                     conn.SslProtocols = SslProtocols.Tls11 | SslProtocols.Tls12;
                     try
