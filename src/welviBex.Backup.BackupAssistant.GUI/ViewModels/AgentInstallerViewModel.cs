@@ -21,7 +21,7 @@ using Wpf.Ui.Common.Interfaces;
 using welviBex.Backup.BackupAssistant.SettingsLibary.Properties.Language;
 using welviBex.Backup.BackupAssistant.SettingsLibary;
 using welviBex.Backup.BackupAssistant.Infrastructure.Abstractions;
-using welviBex.Backup.BackupAssistant.GUI.Views.Controlls;
+using welviBex.Backup.BackupAssistant.GUI.Views.Controls;
 using welviBex.Backup.BackupAssistant.Infrastructure.SystemHandler;
 using System.Windows.Controls;
 using welviBex.Backup.BackupAssistant.Domain.Models;

@@ -6,7 +6,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
-using welviBex.Backup.BackupAssistant.GUI.Views.Controlls;
+using welviBex.Backup.BackupAssistant.GUI.Views.Controls;
 using welviBex.Backup.BackupAssistant.Infrastructure;
 using welviBex.Backup.BackupAssistant.Infrastructure.Abstractions;
 using welviBex.Backup.BackupAssistant.SettingsLibary;

@@ -10,7 +10,7 @@ using Wpf.Ui.Appearance;
 using Wpf.Ui.Common.Interfaces;
 using welviBex.Backup.BackupAssistant.SettingsLibary.Properties.Language;
 using welviBex.Backup.BackupAssistant.SettingsLibary;
-using welviBex.Backup.BackupAssistant.GUI.Views.Controlls;
+using welviBex.Backup.BackupAssistant.GUI.Views.Controls;
 using Microsoft.Win32;
 using System.Threading.Tasks;
 

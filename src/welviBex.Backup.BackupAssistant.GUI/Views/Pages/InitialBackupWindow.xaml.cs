@@ -9,7 +9,7 @@ using System.Windows;
 using System.Windows.Controls;
 using welviBex.Backup.BackupAssistant.Domain.Models;
 using welviBex.Backup.BackupAssistant.GUI.ViewModels;
-using welviBex.Backup.BackupAssistant.GUI.Views.Controlls;
+using welviBex.Backup.BackupAssistant.GUI.Views.Controls;
 using FtpServer = welviBex.Backup.BackupAssistant.Domain.Models.FtpServer;
 
 namespace welviBex.Backup.BackupAssistant.GUI.Views.Pages

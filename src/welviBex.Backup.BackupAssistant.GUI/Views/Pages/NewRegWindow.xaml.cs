@@ -3,7 +3,7 @@ using System.Net.Mail;
 using System.Timers;
 using System.Windows;
 using System.Windows.Controls;
-using welviBex.Backup.BackupAssistant.GUI.Views.Controlls;
+using welviBex.Backup.BackupAssistant.GUI.Views.Controls;
 
 namespace welviBex.Backup.BackupAssistant.GUI.Views.Pages
 {

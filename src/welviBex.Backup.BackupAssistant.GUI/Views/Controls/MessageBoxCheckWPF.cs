@@ -10,7 +10,7 @@ using CheckBox = System.Windows.Controls.CheckBox;
 using System.Windows.Media;
 using System.Windows;
 
-namespace welviBex.Backup.BackupAssistant.GUI.Views.Controlls
+namespace welviBex.Backup.BackupAssistant.GUI.Views.Controls
 {
     public class MessageBoxCheckWPF : System.ComponentModel.INotifyPropertyChanged
     {

@@ -4,14 +4,13 @@ using Wpf.Ui.Common;
 using Wpf.Ui.Controls;
 using CommunityToolkit.Mvvm.Input;
 using System.Windows.Forms;
-using System.Diagnostics;
-using Button = System.Windows.Controls.Button;
 using MessageBox = Wpf.Ui.Controls.MessageBox;
+using Button = System.Windows.Controls.Button;
 using System.Windows.Media;
 
-namespace welviBex.Backup.BackupAssistant.GUI.Views.Controlls
+namespace welviBex.Backup.BackupAssistant.GUI.Views.Controls
 {
-    public class MessageBoxBackupPortal
+    public class MessageBoxWPF
     {
         private MessageBox uiMessageBox = new MessageBox();
 
@@ -20,13 +19,13 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Controlls
         public int test1;
 
         private ICommand? okButtonClick;
-        private ICommand? openBackupPortalClick;
 
         private void FieldClick(object sender, MouseButtonEventArgs e)
         {
             resultFromBox = true;
             isOpen = false;
             uiMessageBox.Close();
+            ;
         }
 
         public ICommand OkButtonClick
@@ -35,24 +34,6 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Controlls
             {
                 return okButtonClick ??= new RelayCommand(CloseMessageBox);
             }
-        }
-
-        public ICommand OpenBackupPortalClick
-        {
-            get
-            {
-                return openBackupPortalClick ??= new RelayCommand(OpenBackupPortal);
-            }
-        }
-
-        public async void OpenBackupPortal()
-        {
-            ProcessStartInfo processStartInfo = new ProcessStartInfo
-            {
-                FileName = "https://portal.example/Account/LogOn?ReturnUrl=%2f",
-                UseShellExecute = true
-            };
-            Process.Start(processStartInfo);
         }
 
         private ICommand FooterTest()
@@ -65,7 +46,8 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Controlls
         {
             resultFromBox = true;
             isOpen = false;
-            uiMessageBox.Close();;
+            uiMessageBox.Close();
+            ;
         }
 
         public async Task<bool> Show(string text, bool decline)
@@ -73,8 +55,10 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Controlls
             isOpen = true;
 
             var str = welviBex.Backup.BackupAssistant.SettingsLibary.Settings.Default.textForeground;
-            var converter = new BrushConverter();
+            BrushConverter converter = new();
             var textForeground = (converter.ConvertFromString(str) as Brush);
+
+
 
             if (!decline)
             {
@@ -96,22 +80,28 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Controlls
                 };
             }
 
-            uiMessageBox.Content = new System.Windows.Controls.TextBlock
+            var text2 = new TextBlock
             {
+                
                 Text = text,
                 TextWrapping = System.Windows.TextWrapping.WrapWithOverflow,
                 Foreground = textForeground,
+                        
+                
             };
+
+
+            uiMessageBox.Content = text2;
 
             uiMessageBox.Title = "WELROLOR CLOUD Backup Assistant";
             uiMessageBox.MicaEnabled = true;
             uiMessageBox.ButtonLeftAppearance = ControlAppearance.Secondary;
-            uiMessageBox.ButtonLeftName = "zum Backup Portal";
-            uiMessageBox.ButtonRightName = "Okay";
+            uiMessageBox.ButtonLeftName = welviBex.Backup.BackupAssistant.SettingsLibary.Properties.Language.Translations.BUTTON_YES;
+            uiMessageBox.ButtonRightName = welviBex.Backup.BackupAssistant.SettingsLibary.Properties.Language.Translations.BUTTON_NO;
 
             uiMessageBox.ButtonRightClick += (sender, args) =>
             {
-                resultFromBox = true;
+                resultFromBox = false;
                 isOpen = false;
                 uiMessageBox.Close();
             };
@@ -120,23 +110,24 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Controlls
             {
                 resultFromBox = true;
                 isOpen = false;
-
-                OpenBackupPortal();
+                uiMessageBox.Close();
             };
 
             uiMessageBox.Closed += (sender, args) => isOpen = false;
 
-            try{
+            try
+            {
                 uiMessageBox.Show();
-            }catch (Exception ex){ isOpen = false; }
+            }
+            catch (Exception ex){ isOpen = false; }
 
             await Task.Run(() =>
             {
                 while (isOpen)
-                {
-                }
+                { }
             });
 
+            ;
 
             return resultFromBox;
         }

@@ -4,13 +4,14 @@ using Wpf.Ui.Common;
 using Wpf.Ui.Controls;
 using CommunityToolkit.Mvvm.Input;
 using System.Windows.Forms;
-using MessageBox = Wpf.Ui.Controls.MessageBox;
+using System.Diagnostics;
 using Button = System.Windows.Controls.Button;
+using MessageBox = Wpf.Ui.Controls.MessageBox;
 using System.Windows.Media;
 
-namespace welviBex.Backup.BackupAssistant.GUI.Views.Controlls
+namespace welviBex.Backup.BackupAssistant.GUI.Views.Controls
 {
-    public class MessageBoxWPF
+    public class MessageBoxBackupPortal
     {
         private MessageBox uiMessageBox = new MessageBox();
 
@@ -19,13 +20,13 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Controlls
         public int test1;
 
         private ICommand? okButtonClick;
+        private ICommand? openBackupPortalClick;
 
         private void FieldClick(object sender, MouseButtonEventArgs e)
         {
             resultFromBox = true;
             isOpen = false;
             uiMessageBox.Close();
-            ;
         }
 
         public ICommand OkButtonClick
@@ -34,6 +35,24 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Controlls
             {
                 return okButtonClick ??= new RelayCommand(CloseMessageBox);
             }
+        }
+
+        public ICommand OpenBackupPortalClick
+        {
+            get
+            {
+                return openBackupPortalClick ??= new RelayCommand(OpenBackupPortal);
+            }
+        }
+
+        public async void OpenBackupPortal()
+        {
+            ProcessStartInfo processStartInfo = new ProcessStartInfo
+            {
+                FileName = "https://portal.example/Account/LogOn?ReturnUrl=%2f",
+                UseShellExecute = true
+            };
+            Process.Start(processStartInfo);
         }
 
         private ICommand FooterTest()
@@ -46,8 +65,7 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Controlls
         {
             resultFromBox = true;
             isOpen = false;
-            uiMessageBox.Close();
-            ;
+            uiMessageBox.Close();;
         }
 
         public async Task<bool> Show(string text, bool decline)
@@ -55,10 +73,8 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Controlls
             isOpen = true;
 
             var str = welviBex.Backup.BackupAssistant.SettingsLibary.Settings.Default.textForeground;
-            BrushConverter converter = new();
+            var converter = new BrushConverter();
             var textForeground = (converter.ConvertFromString(str) as Brush);
-
-
 
             if (!decline)
             {
@@ -80,28 +96,22 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Controlls
                 };
             }
 
-            var text2 = new TextBlock
+            uiMessageBox.Content = new System.Windows.Controls.TextBlock
             {
-                
                 Text = text,
                 TextWrapping = System.Windows.TextWrapping.WrapWithOverflow,
                 Foreground = textForeground,
-                        
-                
             };
-
-
-            uiMessageBox.Content = text2;
 
             uiMessageBox.Title = "WELROLOR CLOUD Backup Assistant";
             uiMessageBox.MicaEnabled = true;
             uiMessageBox.ButtonLeftAppearance = ControlAppearance.Secondary;
-            uiMessageBox.ButtonLeftName = welviBex.Backup.BackupAssistant.SettingsLibary.Properties.Language.Translations.BUTTON_YES;
-            uiMessageBox.ButtonRightName = welviBex.Backup.BackupAssistant.SettingsLibary.Properties.Language.Translations.BUTTON_NO;
+            uiMessageBox.ButtonLeftName = "zum Backup Portal";
+            uiMessageBox.ButtonRightName = "Okay";
 
             uiMessageBox.ButtonRightClick += (sender, args) =>
             {
-                resultFromBox = false;
+                resultFromBox = true;
                 isOpen = false;
                 uiMessageBox.Close();
             };
@@ -110,24 +120,23 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Controlls
             {
                 resultFromBox = true;
                 isOpen = false;
-                uiMessageBox.Close();
+
+                OpenBackupPortal();
             };
 
             uiMessageBox.Closed += (sender, args) => isOpen = false;
 
-            try
-            {
+            try{
                 uiMessageBox.Show();
-            }
-            catch (Exception ex){ isOpen = false; }
+            }catch (Exception ex){ isOpen = false; }
 
             await Task.Run(() =>
             {
                 while (isOpen)
-                { }
+                {
+                }
             });
 
-            ;
 
             return resultFromBox;
         }

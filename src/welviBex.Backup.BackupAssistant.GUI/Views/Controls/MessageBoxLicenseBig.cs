@@ -10,7 +10,7 @@ using System.Windows.Media;
 using System.Windows;
 using System.Windows.Interop;
 
-namespace welviBex.Backup.BackupAssistant.GUI.Views.Controlls
+namespace welviBex.Backup.BackupAssistant.GUI.Views.Controls
 {
     public class MessageBoxLicenseBig : System.ComponentModel.INotifyPropertyChanged
     {
