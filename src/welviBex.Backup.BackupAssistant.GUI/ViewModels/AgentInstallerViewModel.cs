@@ -47,7 +47,7 @@ namespace welviBex.Backup.BackupAssistant.GUI.ViewModels
         private string _exitCode = "";
 
         [ObservableProperty]
-        private string _defaultPw2 = "";
+        private string _defaultencryptRepeat = "";
 
         [ObservableProperty]
         private string _opacityLine = "0.1";
@@ -170,13 +170,13 @@ namespace welviBex.Backup.BackupAssistant.GUI.ViewModels
         {
             if (Settings.Default["languageCode"].ToString() == "de-DE")
             {
-                Views.Pages.License _license = new Views.Pages.License();
-                _license.Show();
+                Views.Pages.License license = new Views.Pages.License();
+                license.Show();
             }
             if (Settings.Default["languageCode"].ToString() == "en-US")
             {
-                Views.Pages.LicenseEN _license = new Views.Pages.LicenseEN();
-                _license.Show();
+                Views.Pages.LicenseEN license = new Views.Pages.LicenseEN();
+                license.Show();
             }
         }
         #endregion
@@ -498,38 +498,38 @@ namespace welviBex.Backup.BackupAssistant.GUI.ViewModels
 
         public async Task ReRegisterAgent()
         {
-            string Bc = "C:\\Program Files\\WELROLOR Cloud Backup\\Agent\\buagent.exe";
-            string arguments2 = "-cmdline --reregister --amplogin " + QuoteArgument(UserName) + " --amppassword " + QuoteArgument(Password) + " --ampserver \"backup.vendor.example\" --ampport 8086";
-            string RestartPsCmd = "Get-Service -DisplayName \"WELROLOR Cloud Backup*\" | Restart-Service";
+            string buagent = "C:\\Program Files\\WELROLOR Cloud Backup\\Agent\\buagent.exe";
+            string arguments = "-cmdline --reregister --amplogin " + QuoteArgument(UserName) + " --amppassword " + QuoteArgument(Password) + " --ampserver \"backup.vendor.example\" --ampport 8086";
+            string restartServiceCommand = "Get-Service -DisplayName \"WELROLOR Cloud Backup*\" | Restart-Service";
 
 
 
-            var pBcStartInfo = new ProcessStartInfo()
+            var buagentStartInfo = new ProcessStartInfo()
             {
-                FileName = Bc,
-                Arguments = arguments2,
+                FileName = buagent,
+                Arguments = arguments,
                 UseShellExecute = false,
                 RedirectStandardOutput = true
             };
 
-            using var pBc = new Process() { StartInfo = pBcStartInfo };
-            pBc.Start();
-            pBc.StandardOutput.ReadToEnd();
-            pBc.WaitForExit();
+            using var buagentProcess = new Process() { StartInfo = buagentStartInfo };
+            buagentProcess.Start();
+            buagentProcess.StandardOutput.ReadToEnd();
+            buagentProcess.WaitForExit();
 
 
-            var pRestartPsCmdStartInfo = new ProcessStartInfo()
+            var restartServiceStartInfo = new ProcessStartInfo()
             {
                 FileName = "powershell.exe",
-                Arguments = RestartPsCmd,
+                Arguments = restartServiceCommand,
                 UseShellExecute = false,
                 RedirectStandardOutput = true
             };
 
-            using var pRestartPsCmd = new Process() { StartInfo = pRestartPsCmdStartInfo };
-            pRestartPsCmd.Start();
-            pRestartPsCmd.StandardOutput.ReadToEnd();
-            pRestartPsCmd.WaitForExit();
+            using var restartServiceProcess = new Process() { StartInfo = restartServiceStartInfo };
+            restartServiceProcess.Start();
+            restartServiceProcess.StandardOutput.ReadToEnd();
+            restartServiceProcess.WaitForExit();
 
             Console.WriteLine("Agent registration and service restart completed.");
 
@@ -659,9 +659,9 @@ namespace welviBex.Backup.BackupAssistant.GUI.ViewModels
         [RelayCommand]
         public async Task InstallAgent()
         {
-            MessageBoxCheckWPF MessageBoxCheckWPF = new MessageBoxCheckWPF();
+            MessageBoxCheckWPF licenseBox = new MessageBoxCheckWPF();
 
-            if (await MessageBoxCheckWPF.Show(Translations.BACKUP_LICENSE, true))
+            if (await licenseBox.Show(Translations.BACKUP_LICENSE, true))
             {
 
                 ProgressVisible = Visibility.Visible;

@@ -118,9 +118,9 @@ public partial class HomeViewModel : ObservableObject, INavigationAware
     public async Task AskForUpdate()
     {
         await Task.Run(() => { Thread.Sleep(1000); });
-        MessageBoxWPF temp = new MessageBoxWPF();
+        MessageBoxWPF message = new MessageBoxWPF();
 
-        if (await temp.Show("Es gibt ein neues Update für den Backup Agenten. Wollen Sie jetzt installieren?", true))
+        if (await message.Show("Es gibt ein neues Update für den Backup Agenten. Wollen Sie jetzt installieren?", true))
         {
             UpdateAgent();
         }
@@ -286,8 +286,8 @@ public partial class HomeViewModel : ObservableObject, INavigationAware
         {
             AgentFunctionButton = Translations.HOME_UNINSTALLAGENTBUTTON;
             InstallAgentButton = Visibility.Hidden;InstalledAgent = await _installerService.GetInstalledVersion();
-            var subversion=InstalledAgent.IndexOf('.', InstalledAgent.IndexOf('.') + 1);
-            var subVersionString = InstalledAgent.Substring(0, subversion);
+            var secondDotIndex=InstalledAgent.IndexOf('.', InstalledAgent.IndexOf('.') + 1);
+            var subVersionString = InstalledAgent.Substring(0, secondDotIndex);
             InstalledAgentSubVersion = string.Format(Translations.HOME_AGENTINSTALLEDCONTENT, subVersionString);
             try
             {                
@@ -473,24 +473,24 @@ public partial class HomeViewModel : ObservableObject, INavigationAware
                 BlurVisible = Visibility.Hidden;
                 GuiManger();
             });
-            MessageBoxWPF temp = new MessageBoxWPF();
+            MessageBoxWPF message = new MessageBoxWPF();
             if (exitCode == "3010")
             {
-                await temp.Show(string.Format(Translations.MESSAGE_EXIT3010), false);
+                await message.Show(string.Format(Translations.MESSAGE_EXIT3010), false);
             }else if (exitCode == "0")
             {
-                await temp.Show(string.Format(Translations.MESSAGE_EXIT0), false);
+                await message.Show(string.Format(Translations.MESSAGE_EXIT0), false);
             }
             else
             {
-                await temp.Show(string.Format(Translations.MESSAGE_EXITUNDEFINED) + exitCode, false);
+                await message.Show(string.Format(Translations.MESSAGE_EXITUNDEFINED) + exitCode, false);
             }
         }
         catch (Exception err)
         {
             BlurVisible = Visibility.Hidden;
-            MessageBoxWPF temp = new MessageBoxWPF();
-            await temp.Show("Agent konnte nicht upgedated werden. Unbekannter Fehler", false);
+            MessageBoxWPF message = new MessageBoxWPF();
+            await message.Show("Agent konnte nicht upgedated werden. Unbekannter Fehler", false);
         }
     }
     [RelayCommand]

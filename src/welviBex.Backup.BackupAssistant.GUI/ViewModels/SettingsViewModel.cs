@@ -170,23 +170,23 @@ public partial class SettingsViewModel : ObservableObject, INavigationAware
         switch (parameter)
         {
             case "de-DE":
-                var culture = new CultureInfo("de-DE");
-                Thread.CurrentThread.CurrentCulture = culture;
-                Thread.CurrentThread.CurrentUICulture = culture;
+                var germanCulture = new CultureInfo("de-DE");
+                Thread.CurrentThread.CurrentCulture = germanCulture;
+                Thread.CurrentThread.CurrentUICulture = germanCulture;
                 this.LanguageDe = true;
                 this.LanguageEn = false;
                 break;
             case "en-US":
-                var culture2 = new CultureInfo("en-US");
-                Thread.CurrentThread.CurrentCulture = culture2;
-                Thread.CurrentThread.CurrentUICulture = culture2;
+                var englishCulture = new CultureInfo("en-US");
+                Thread.CurrentThread.CurrentCulture = englishCulture;
+                Thread.CurrentThread.CurrentUICulture = englishCulture;
                 this.LanguageEn = true;
                 this.LanguageDe = false;
                 break;
             default:
-                var culture3 = new CultureInfo("de-DE");
-                Thread.CurrentThread.CurrentCulture = culture3;
-                Thread.CurrentThread.CurrentUICulture = culture3;
+                var defaultCulture = new CultureInfo("de-DE");
+                Thread.CurrentThread.CurrentCulture = defaultCulture;
+                Thread.CurrentThread.CurrentUICulture = defaultCulture;
                 this.LanguageDe = true;
                 this.LanguageEn = false;
                 break;

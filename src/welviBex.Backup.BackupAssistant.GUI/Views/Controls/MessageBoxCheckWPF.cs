@@ -85,8 +85,8 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Controls
         {
             if(welviBex.Backup.BackupAssistant.SettingsLibary.Settings.Default.languageCode == "de-DE")
             {
-                var licesanse = new Pages.License();
-                licesanse.Show();
+                var license = new Pages.License();
+                license.Show();
             }
             else
             {
@@ -116,7 +116,7 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Controls
             uiMessageBox.Close();
         }
 
-        public async Task<bool> Show(string textToDisplay, bool declince)
+        public async Task<bool> Show(string textToDisplay, bool decline)
         {
             isOpen = true;
             CheckBoxChecked = false;

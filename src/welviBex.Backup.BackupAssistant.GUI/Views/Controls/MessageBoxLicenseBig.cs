@@ -87,7 +87,7 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Controls
             uiMessageBox.Close();
         }
 
-        public async Task<bool> Show(string textToDisplay, bool declince)
+        public async Task<bool> Show(string textToDisplay, bool decline)
         {
             isOpen = true;
             CheckBoxChecked = false;

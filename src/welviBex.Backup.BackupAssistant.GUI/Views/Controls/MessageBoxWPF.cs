@@ -80,7 +80,7 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Controls
                 };
             }
 
-            var text2 = new TextBlock
+            var textBlock = new TextBlock
             {
                 
                 Text = text,
@@ -91,7 +91,7 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Controls
             };
 
 
-            uiMessageBox.Content = text2;
+            uiMessageBox.Content = textBlock;
 
             uiMessageBox.Title = "WELROLOR CLOUD Backup Assistant";
             uiMessageBox.MicaEnabled = true;

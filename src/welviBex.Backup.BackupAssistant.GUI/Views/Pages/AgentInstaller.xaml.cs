@@ -25,8 +25,8 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Pages
         {
             ViewModel.Password = PasswordField.Password;
             ViewModel.Defaultencrypt = EncryptField.Password;
-            ViewModel.DefaultPw2 = EncryptRepeatField.Password;
-            ViewModel.DefaultEncyptMatch = ViewModel.Defaultencrypt == ViewModel.DefaultPw2;
+            ViewModel.DefaultencryptRepeat = EncryptRepeatField.Password;
+            ViewModel.DefaultEncyptMatch = ViewModel.Defaultencrypt == ViewModel.DefaultencryptRepeat;
         }
     }
 }

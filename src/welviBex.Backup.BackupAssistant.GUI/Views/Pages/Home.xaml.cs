@@ -41,7 +41,7 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Pages
         }
 
 
-        private void Button_Click_1(object sender, RoutedEventArgs e)
+        private void AccountButton_Click(object sender, RoutedEventArgs e)
         {
         }
 

@@ -22,13 +22,13 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Pages
             InitializeComponent();
         }
 
-        private void RadioButton_Click(object sender, RoutedEventArgs e)
+        private void LightThemeRadioButton_Click(object sender, RoutedEventArgs e)
         {
             SettingsLibary.Settings.Default.hoverBackground = MainContentCard.Background.ToString();
             SettingsLibary.Settings.Default.textForeground = ForegroundTextBox.Foreground.ToString();
             SettingsLibary.Settings.Default.Save();
         }
-        private void RadioButton_Click_1(object sender, RoutedEventArgs e)
+        private void DarkThemeRadioButton_Click(object sender, RoutedEventArgs e)
         {
             SettingsLibary.Settings.Default.hoverBackground = MainContentCard.Background.ToString();
             SettingsLibary.Settings.Default.textForeground = ForegroundTextBox.Foreground.ToString();
