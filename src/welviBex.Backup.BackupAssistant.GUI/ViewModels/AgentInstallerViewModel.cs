@@ -329,7 +329,7 @@ namespace welviBex.Backup.BackupAssistant.GUI.ViewModels
         {
             try
             {
-                MailAddress m = new MailAddress(emailaddress);
+                new MailAddress(emailaddress);
 
                 return true;
             }
@@ -488,8 +488,7 @@ namespace welviBex.Backup.BackupAssistant.GUI.ViewModels
             await Task.Run(async () =>
             {
                 string installstr = await InstallStringBulder();
-                string result = await _installerService.InstallAgent(installstr);
-                ExitCode = result;
+                ExitCode = await _installerService.InstallAgent(installstr);
             });
 
             return ExitCode;
@@ -633,15 +632,13 @@ namespace welviBex.Backup.BackupAssistant.GUI.ViewModels
             int count = 1;
             await Task.Run(async () =>
             {
-                bool reregister = await _reRegisterService.ReRigsterAgent(UserName, Password);
-                RegistrationResult = reregister;
+                RegistrationResult = await _reRegisterService.ReRigsterAgent(UserName, Password);
             });
             while (RegistrationResult != true && count < 10)
             {
                 await Task.Run(async () =>
                 {
-                    bool reregister = await _reRegisterService.ReRigsterAgent(UserName, Password);
-                    RegistrationResult = reregister;
+                    RegistrationResult = await _reRegisterService.ReRigsterAgent(UserName, Password);
                     Thread.Sleep((2000 * count));
                 });
                 count = count + 1;
@@ -730,15 +727,13 @@ namespace welviBex.Backup.BackupAssistant.GUI.ViewModels
                         int count = 1;
                         await Task.Run(async () =>
                         {
-                            bool reregister = await _reRegisterService.ReRigsterAgent(UserName, Password);
-                            RegistrationResult = reregister;
+                            RegistrationResult = await _reRegisterService.ReRigsterAgent(UserName, Password);
                         });
                         while (RegistrationResult != true && count < 10)
                         {
                             await Task.Run(async () =>
                             {
-                                bool reregister = await _reRegisterService.ReRigsterAgent(UserName, Password);
-                                RegistrationResult = reregister;
+                                RegistrationResult = await _reRegisterService.ReRigsterAgent(UserName, Password);
                                 Thread.Sleep((2000 * count));
                             });
                             count = count + 1;

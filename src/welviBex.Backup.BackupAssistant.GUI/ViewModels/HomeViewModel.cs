@@ -133,9 +133,7 @@ public partial class HomeViewModel : ObservableObject, INavigationAware
             if (serverAccount != null)
             {
                 AccountName = serverAccount.Account;
-                string plugins= await _installerService.GetPlugIns(installPath);
-                plugins= "Plug-ins "+plugins;
-                SystemName = plugins;
+                SystemName = "Plug-ins " + await _installerService.GetPlugIns(installPath);
             }
             else
             {

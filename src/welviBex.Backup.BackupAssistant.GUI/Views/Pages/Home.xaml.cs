@@ -61,8 +61,7 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Pages
         }
         private void AgentVersionButton_MouseEnter(object sender, MouseEventArgs e)
         {
-            var hoverBrush = MainContentCard.Background;
-            AgentVersionButton.Background = hoverBrush;
+            AgentVersionButton.Background = MainContentCard.Background;
         }
 
         private void AgentVersionButton_MouseLeave(object sender, MouseEventArgs e)
@@ -73,8 +72,7 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Pages
 
         private void ConnectionButton_MouseEnter(object sender, MouseEventArgs e)
         {
-            var hoverBrush = MainContentCard.Background;
-            ConnectionButton.Background = hoverBrush;
+            ConnectionButton.Background = MainContentCard.Background;
 
         }
 

@@ -97,7 +97,7 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Pages
                 if (drive.IsReady)
                 {
                     FreeSpace = ((drive.TotalSize - drive.AvailableFreeSpace) * 100 / drive.TotalSize);
-                    long totalFreeSpace = (long)drive.AvailableFreeSpace;
+                    long totalFreeSpace = drive.AvailableFreeSpace;
                     totalFreeSpace /= 1024;
                     totalFreeSpace /= 1024;
                     totalFreeSpace /= 1024;

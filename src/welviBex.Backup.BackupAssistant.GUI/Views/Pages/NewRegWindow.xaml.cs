@@ -64,7 +64,7 @@ namespace welviBex.Backup.BackupAssistant.GUI.Views.Pages
             try
             {
 
-                MailAddress m = new MailAddress(emailaddress);
+                new MailAddress(emailaddress);
 
                 return true;
             }
